@@ -65,7 +65,7 @@ namespace SE2DNestingInstaller
             // /qn runs with no UI, and /l*v writes a verbose log. The log path is quoted so spaces
             // in it survive.
             args += " /qn /l*v \"" + installLogFile + "\"";
-            SE2DNestingLogger.WriteLogEntry("SE 2D Nesting EXE:" + args);
+            SE2DNestingLogger.WriteLogEntry("SE 2D Nesting EXE:" + productmedia);
 
             SE2DNestingLogger.WriteLogEntry("SE 2D Nesting args:" + args);
 
