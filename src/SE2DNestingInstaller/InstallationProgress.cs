@@ -17,6 +17,10 @@ namespace SE2DNestingInstaller
         private ProgressBar progressBar1;
         private Button btnFinish;
         private Label lblProgressbar;
+        /// <summary>
+        /// The error that ended the install step, or null when the setup program succeeded.
+        /// </summary>
+        private Exception installError;
 
         public InstallationProgress()
         {
@@ -84,6 +88,16 @@ namespace SE2DNestingInstaller
             while (bkworker.IsBusy)
                 Application.DoEvents();
 
+            // A failed install keeps the error bar, is logged as failed and sets no variable.
+            if (installError != null)
+            {
+                SE2DNestingLogger.WriteLogEntry("2D Nesting Installation failed:" + installError.Message);
+                System.Windows.Forms.Cursor.Current = Cursors.Default;
+                btnFinish.Text = L10NStrings.GetStringForResourceID("STR_FINISH");
+                btnFinish.Enabled = true;
+                return;
+            }
+
             progressBar1.Style = ProgressBarStyle.Continuous;
             progressBar1.Value = 100;
 
@@ -115,7 +129,8 @@ namespace SE2DNestingInstaller
             psi.Arguments = pargs;
             psi.CreateNoWindow = true;
             // Shell execution is needed for the "runas" verb, which asks for administrator rights.
-            // A failed or declined start ends DoWork with an exception, reported in e.Error.
+            // A failed or declined start, or a failing exit code, ends DoWork with an exception,
+            // reported in e.Error.
             psi.UseShellExecute = true;
             psi.Verb = "runas";   // enable elevation when calling child process
 
@@ -130,8 +145,13 @@ namespace SE2DNestingInstaller
             }
 
             System.Threading.Thread.Sleep(1000);
+            int exitCode = proc.ExitCode;
             proc.Close();
             System.Threading.Thread.Sleep(500);
+
+            // 3010 is success with a restart still to come.
+            if (exitCode != 0 && exitCode != 3010)
+                throw new Exception("Setup program exit code " + exitCode);
         }
 
         private void bk2DNestingInstall_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -141,6 +161,7 @@ namespace SE2DNestingInstaller
             {
                 progressBar1.Style = ProgressBarStyle.Blocks;
                 progressBar1.Value = 100;
+                installError = e.Error;
             }
         }
 

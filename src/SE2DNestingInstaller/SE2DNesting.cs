@@ -340,7 +340,9 @@ namespace SE2DNestingInstaller
                             bInstalled = true;
                         }
                     }
+                    regKey.Close();
                 }
+                baseKey.Close();
             }
             catch (Exception exp)
             {

@@ -31,6 +31,10 @@ namespace SE2DNestingInstaller
                 swWriteLog.Flush();
             }
 
+            // No writer after CloseLog or a failed open: the entry is dropped.
+            if (swWriteLog == null)
+                return;
+
             swWriteLog.WriteLine(strLogMessage);
             // Flushed after every entry so the log is complete even if the process ends abruptly.
             swWriteLog.Flush();

@@ -50,6 +50,26 @@ namespace SE2DNestingInstaller.Tests
         }
 
         [Fact]
+        public void Install_WhenTheSetupProgramFails_LogsTheFailureAndKeepsTheErrorBar()
+        {
+            using (SE2DNesting form = Installer.ShowMainForm())
+            {
+                // A file where the setup program must create the folder makes it fail.
+                string file = Path.Combine(Installer.NewFolder(), "file");
+                File.WriteAllText(file, "");
+                int logLength = Installer.ReadLog().Length;
+
+                InstallationProgress progress = Install(form, Path.Combine(file, "2D Nesting"));
+
+                string log = Installer.ReadLog().Substring(logLength);
+                Assert.Contains("2D Nesting Installation failed:", log);
+                Assert.DoesNotContain("2D Nesting Installation Complete", log);
+                Assert.Equal(ProgressBarStyle.Blocks, Installer.Find<ProgressBar>(progress, "progressBar1").Style);
+                progress.Hide();
+            }
+        }
+
+        [Fact]
         public void Install_WithoutSetupProgram_LogsTheMissingPathAndEnablesFinish()
         {
             string mediaRoot = SEInstallerWrapperConstants.SE_INST_WRAP_EXEC_FOLDER;
