@@ -119,7 +119,6 @@ namespace SE2DNestingInstaller
 
         private void bk2DNestingInstall_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            System.ComponentModel.BackgroundWorker worker = (System.ComponentModel.BackgroundWorker)sender;
             string taskArgument = e.Argument.ToString();
             string pfile = taskArgument.Substring(0, taskArgument.IndexOf("|"));
             string pargs = taskArgument.Substring(taskArgument.IndexOf("|") + 1);
@@ -138,7 +137,6 @@ namespace SE2DNestingInstaller
             proc.StartInfo = psi;
             proc.Start();
 
-            DateTime startTime = proc.StartTime;
             while (proc.HasExited == false)
             {
                 System.Threading.Thread.Sleep(100);

@@ -138,7 +138,7 @@ namespace SE2DNestingInstaller
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = ((System.Drawing.Image)(SE2DNestGlobalResource_en.Solid_Edge_2D_Nesting_Installation_Graphic));
+            this.pictureBox1.Image = SE2DNestGlobalResource_en.Solid_Edge_2D_Nesting_Installation_Graphic;
             this.pictureBox1.Location = new System.Drawing.Point(26, 26);
             this.pictureBox1.Margin = new System.Windows.Forms.Padding(2);
             this.pictureBox1.Name = "pictureBox1";

@@ -314,7 +314,6 @@ namespace SE2DNestingInstaller
 
             try
             {
-                RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default);
                 strRegistryPath = "SOFTWARE\\Siemens\\Solid Edge 2D Nesting ###";
                 // e.g. "2021" gives "SOFTWARE\Siemens\Solid Edge 2D Nesting 2021".
                 strRegistryPath = strRegistryPath.Replace("###", strVersion);
@@ -342,7 +341,6 @@ namespace SE2DNestingInstaller
                     }
                     regKey.Close();
                 }
-                baseKey.Close();
             }
             catch (Exception exp)
             {
