@@ -41,12 +41,12 @@ namespace SE2DNestingInstaller
             SEInstallerWrapperConstants.SE_PRODUCT_INSTALL_EXE = "SolidEdge2DNesting.exe";
 
             string strLocalEULAFile = "";
-            string strProductCodeFile = SEInstallerWrapperConstants.SE_INST_WRAP_EXEC_FOLDER;
-            if(strProductCodeFile.EndsWith("\\") == false)
+            string strMediaRoot = SEInstallerWrapperConstants.SE_INST_WRAP_EXEC_FOLDER;
+            if(strMediaRoot.EndsWith("\\") == false)
             {
-                strProductCodeFile = strProductCodeFile + "\\";
+                strMediaRoot = strMediaRoot + "\\";
             }
-            strLocalEULAFile = strLocalEULAFile + strProductCodeFile + "universalEULA.rtf";
+            strLocalEULAFile = strMediaRoot + "universalEULA.rtf";
 
             string strCurrentUsersDefaultInstallationLocation = "";
             // e.g. "C:\Program Files" gives "C:\Program Files\Siemens\Solid Edge 2D Nesting 2023".
@@ -72,10 +72,10 @@ namespace SE2DNestingInstaller
             chkLicenseAgreement.Text = L10NStrings.GetStringForResourceID("IDS_LICENSE_AGREEMENT");
 
             // Recomputed here only for the "Installation Media Root" log line.
-            strProductCodeFile = SEInstallerWrapperConstants.SE_INST_WRAP_EXEC_FOLDER;
-            if (strProductCodeFile.EndsWith("\\") == false)
+            strMediaRoot = SEInstallerWrapperConstants.SE_INST_WRAP_EXEC_FOLDER;
+            if (strMediaRoot.EndsWith("\\") == false)
             {
-                strProductCodeFile = strProductCodeFile + "\\";
+                strMediaRoot = strMediaRoot + "\\";
             }
 
             // If the EULA file is missing, the box stays empty and the rest of the form still
@@ -86,7 +86,7 @@ namespace SE2DNestingInstaller
             }
 
             // The first log write creates the temp log and overwrites any earlier one.
-            SE2DNestingLogger.WriteLogEntry("Installation Media Root: " + strProductCodeFile);
+            SE2DNestingLogger.WriteLogEntry("Installation Media Root: " + strMediaRoot);
             SE2DNestingLogger.WriteLogEntry("2D Nesting Installation Folder: " + SEInstallerWrapperConstants.SE_DEFAULT_INSTALL_LOCATION);
 
             // Admin rights are checked before the registry probe. The return stops the remaining
@@ -327,14 +327,14 @@ namespace SE2DNestingInstaller
                     strValue = ((installLoc != null) ? installLoc.ToString() : "");
                     if (strValue.Length > 0)
                     {
-                        string strProductCodeFile = strValue;
-                        if (strProductCodeFile.EndsWith("\\") == false)
+                        string strProductExeFile = strValue;
+                        if (strProductExeFile.EndsWith("\\") == false)
                         {
-                            strProductCodeFile = strProductCodeFile + "\\";
+                            strProductExeFile = strProductExeFile + "\\";
                         }
 
-                        strProductCodeFile = strProductCodeFile + "se2dnest.exe";
-                        if (File.Exists(strProductCodeFile))
+                        strProductExeFile = strProductExeFile + "se2dnest.exe";
+                        if (File.Exists(strProductExeFile))
                         {
                             bInstalled = true;
                         }
