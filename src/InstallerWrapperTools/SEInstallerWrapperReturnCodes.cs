@@ -1,10 +1,10 @@
 namespace InstallerWrapperTools
 {
+    /// <summary>
+    /// Each value is given explicitly, so reordering members does not change any code.
+    /// </summary>
     internal enum SEInstallerWrapperReturnCodes
     {
-        /// <summary>
-        /// Each value is given explicitly, so reordering members does not change any code.
-        /// </summary>
         SE_INSTALLATION_OK                             = 0,
         SE_USER_TERMINATION                            = 2322,
         SE_NOT_AN_ADMIN                                = 1925,

@@ -151,7 +151,7 @@ namespace SE2DNestingInstaller
             if (g_bInstallationInprogress == true)
             {
                 e.Cancel = true;    // Not allowing to close the form
-                                    // while installaion is in progress.
+                                    // while installation is in progress.
             }
             else
             {
